@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CoinsController : MonoBehaviour {
+	
+	public Text CoinsLabel;
+    int TotalCoins = 0;
+
+    public CoinsController(){
+
+	}
+    void Start()
+    {
+        // PlayerPrefs.GetInt returns 0 when no "Coins" key is saved, so a first run shows 0 coins.
+        TotalCoins = PlayerPrefs.GetInt("Coins");
+    
+        CoinsLabel.text = string.Empty + PlayerPrefs.GetInt("Coins");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Debug.Log(TotalCoins);
+    }
+
+
+    public void UpdateCoins()
+    {
+     
+    }
+}

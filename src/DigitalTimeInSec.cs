@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DigitalTimeInSec : MonoBehaviour {
+
+    public Text timeLabel;
+    public float[] levelTotaltime;
+    private float levelTime;
+    float minutes;
+    float seconds;
+    float friction;
+
+	public DigitalTimeInSec(){
+
+	}
+   
+    void Start () {
+
+        // Only the first entry of levelTotaltime is read.
+        levelTime = levelTotaltime[0];
+    }
+
+   
+    void Update () {
+
+        minutes = Mathf.Floor(levelTime / 60); //Divide the guiTime by sixty to get the minutes.
+        seconds = Mathf.Floor(levelTime % 60);//Use the remainder for the seconds.
+        // For example, 125.37 s gives minutes 2, seconds 5 and friction 37, shown as "02 : 05 :
+        // 037".
+        friction = (levelTime * 100) % 100;
+        timeLabel.text = string.Format("{0:00} : {1:00} : {2:000}", minutes, seconds, friction);
+
+    }
+}
