@@ -26,6 +26,7 @@ public class CoinsController : MonoBehaviour {
 
     public void UpdateCoins()
     {
-     
+        TotalCoins = PlayerPrefs.GetInt("Coins");
+        CoinsLabel.text = string.Empty + TotalCoins;
     }
 }

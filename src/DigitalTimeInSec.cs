@@ -16,13 +16,16 @@ public class DigitalTimeInSec : MonoBehaviour {
    
     void Start () {
 
-        // Only the first entry of levelTotaltime is read.
-        levelTime = levelTotaltime[0];
+        // The one level scene serves every level, so the chosen level's entry is read.
+        levelTime = levelTotaltime[AppController.goToLevel];
     }
 
    
     void Update () {
 
+        // Counts down with the frames and stops at zero.
+        levelTime -= Time.deltaTime;
+        if (levelTime < 0) levelTime = 0;
         minutes = Mathf.Floor(levelTime / 60); //Divide the guiTime by sixty to get the minutes.
         seconds = Mathf.Floor(levelTime % 60);//Use the remainder for the seconds.
         // For example, 125.37 s gives minutes 2, seconds 5 and friction 37, shown as "02 : 05 :
