@@ -12,9 +12,7 @@ public class CoinsController : MonoBehaviour {
     void Start()
     {
         // PlayerPrefs.GetInt returns 0 when no "Coins" key is saved, so a first run shows 0 coins.
-        TotalCoins = PlayerPrefs.GetInt("Coins");
-    
-        CoinsLabel.text = string.Empty + PlayerPrefs.GetInt("Coins");
+        UpdateCoins();
     }
 
     // Update is called once per frame
