@@ -36,7 +36,7 @@ public class Destination : MonoBehaviour {
                         tamp = 1;
                     }
                 }
-                else if (AppController.goToLevel == 2 || AppController.goToLevel == 6)
+                else if (AppController.goToLevel == 2)
                 {
                     tamp = 0;
                 }
@@ -52,7 +52,7 @@ public class Destination : MonoBehaviour {
                         tamp = 4;
                     }
                 }
-                else if (AppController.goToLevel == 4 || AppController.goToLevel == 7)
+                else if (AppController.goToLevel == 4)
                 {
                     tamp = 5;
                 }
