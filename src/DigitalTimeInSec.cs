@@ -8,7 +8,7 @@ public class DigitalTimeInSec : MonoBehaviour {
     private float levelTime;
     float minutes;
     float seconds;
-    float friction;
+    float fraction;
 
 	public DigitalTimeInSec(){
 
@@ -26,12 +26,12 @@ public class DigitalTimeInSec : MonoBehaviour {
         // Counts down with the frames and stops at zero.
         levelTime -= Time.deltaTime;
         if (levelTime < 0) levelTime = 0;
-        minutes = Mathf.Floor(levelTime / 60); //Divide the guiTime by sixty to get the minutes.
+        minutes = Mathf.Floor(levelTime / 60); //Divide the levelTime by sixty to get the minutes.
         seconds = Mathf.Floor(levelTime % 60);//Use the remainder for the seconds.
-        // For example, 125.37 s gives minutes 2, seconds 5 and friction 37, shown as "02 : 05 :
+        // For example, 125.37 s gives minutes 2, seconds 5 and fraction 37, shown as "02 : 05 :
         // 037".
-        friction = (levelTime * 100) % 100;
-        timeLabel.text = string.Format("{0:00} : {1:00} : {2:000}", minutes, seconds, friction);
+        fraction = (levelTime * 100) % 100;
+        timeLabel.text = string.Format("{0:00} : {1:00} : {2:000}", minutes, seconds, fraction);
 
     }
 }
