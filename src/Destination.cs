@@ -3,7 +3,7 @@ using UnityEngine;
 public class Destination : MonoBehaviour {
     public GameObject[] swari;
     GameObject intiateposition;
-    int tamp;
+    int passengerIndex;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,11 +16,11 @@ public class Destination : MonoBehaviour {
         if (AppController.isDroping)
         {
             
-                // Levels not listed here keep the tamp chosen by the previous drop, which is 0
+                // Levels not listed here keep the passenger index chosen by the previous drop, which is 0
                 // before the first one.
                 if(AppController.goToLevel==0)
                 {
-                    tamp = 0;
+                    passengerIndex = 0;
                 }
                 else if (AppController.goToLevel == 1 || AppController.goToLevel == 9)
                 {
@@ -28,63 +28,63 @@ public class Destination : MonoBehaviour {
                     // on this level then falls back to the default index.
                     if(AppController.droping2ndSwarei)
                     {
-                        tamp = 2;
+                        passengerIndex = 2;
                         AppController.droping2ndSwarei = false;
                     }
                     else
                     {
-                        tamp = 1;
+                        passengerIndex = 1;
                     }
                 }
                 else if (AppController.goToLevel == 2)
                 {
-                    tamp = 0;
+                    passengerIndex = 0;
                 }
                 else if (AppController.goToLevel == 3)
                 {
                     if(AppController.droping2ndSwarei)
                     {
-                        tamp = 2;
+                        passengerIndex = 2;
                         AppController.droping2ndSwarei = false;
                     }
                     else
                     {
-                        tamp = 4;
+                        passengerIndex = 4;
                     }
                 }
                 else if (AppController.goToLevel == 4)
                 {
-                    tamp = 5;
+                    passengerIndex = 5;
                 }
                 else if (AppController.goToLevel == 5)
                 {
-                    tamp = 0;
+                    passengerIndex = 0;
                 }
                 else if (AppController.goToLevel == 6)
                 {
                     if (AppController.droping2ndSwarei)
                     {
-                        tamp = 2;
+                        passengerIndex = 2;
                         AppController.droping2ndSwarei = false;
                     }
                     else
                     {
-                        tamp = 4;
+                        passengerIndex = 4;
                     }
                 }
                 else if (AppController.goToLevel == 7)
                 {
-                    tamp = 0;
+                    passengerIndex = 0;
                 }
             
 
             // The scene must contain an object tagged initiatpos. swari needs at least six
             // entries, because index 5 can be chosen.
             intiateposition = GameObject.FindWithTag("initiatpos");
-            swari[tamp].SetActive(true);
+            swari[passengerIndex].SetActive(true);
             // The passenger takes both the position and the rotation of the marker.
-            swari[tamp].transform.position = intiateposition.transform.position;
-            swari[tamp].transform.rotation = intiateposition.transform.rotation;
+            swari[passengerIndex].transform.position = intiateposition.transform.position;
+            swari[passengerIndex].transform.rotation = intiateposition.transform.rotation;
             AppController.isDroping = false;
         }
     }
