@@ -25,6 +25,6 @@ public class CoinsController : MonoBehaviour {
     public void UpdateCoins()
     {
         TotalCoins = PlayerPrefs.GetInt("Coins");
-        CoinsLabel.text = string.Empty + TotalCoins;
+        CoinsLabel.text = TotalCoins.ToString();
     }
 }
