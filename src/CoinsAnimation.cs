@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class CoinsAnimation : MonoBehaviour {
 
-	public CoinsAnimation(){
-
-	}
     void Start()
     {
     

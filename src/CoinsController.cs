@@ -6,9 +6,6 @@ public class CoinsController : MonoBehaviour {
 	public Text CoinsLabel;
     int TotalCoins = 0;
 
-    public CoinsController(){
-
-	}
     void Start()
     {
         // PlayerPrefs.GetInt returns 0 when no "Coins" key is saved, so a first run shows 0 coins.

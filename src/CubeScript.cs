@@ -3,9 +3,6 @@ using UnityEngine;
 public class CubeScript : MonoBehaviour {
     public GameObject[] cylinders;
     public static int index = 0;
-    public CubeScript(){
-
-	}
     void Start()
     {
         // Resets the shared counter so every scene load starts from the first cylinder.

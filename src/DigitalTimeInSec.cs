@@ -10,9 +10,6 @@ public class DigitalTimeInSec : MonoBehaviour {
     float seconds;
     float fraction;
 
-	public DigitalTimeInSec(){
-
-	}
    
     void Start () {
 

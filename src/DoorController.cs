@@ -8,9 +8,6 @@ public class DoorController : MonoBehaviour
     GameObject YellowCar;
     Animator anim;
     float step;
-    public DoorController(){
-	
-	}
 
 
     void Start()

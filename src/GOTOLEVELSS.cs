@@ -5,9 +5,6 @@ public class GOTOLEVELSS : MonoBehaviour {
 	public GameObject[] panelArry;
 	public GameObject loadingObj;
 
-	public GOTOLEVELSS(){
-
-	}
    void Start()
    {
         loadingObj.SetActive(false);
